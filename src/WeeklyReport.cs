@@ -1,0 +1,88 @@
+namespace Assistant2{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.IO;
+
+    /// <summary>
+    /// 週報を作るクラス
+    /// </summary>
+    class WeeklyReport : Report {
+        /// <summary>
+        /// WeeklyReportの新しいインスタンスを初期化
+        /// </summary>
+        public WeeklyReport() { }
+
+        /// <summary>
+        ///  年月日から日曜日ベースで週報を作成する
+        /// </summary>
+        /// <param name="year">年</param>
+        /// <param name="month">月</param>
+        /// <param name="day">日</param>
+        public void CreateWeeklyReport(int year,int month,int day) {
+            Calendar calendar = new Calendar();
+            // The file and its folder are keyed by the Sunday-based start of the week, so any day
+            // in the same week writes to the same file.
+            Date beginingOfTheWeek = calendar.GetBeginingOfTheWeek(year, month, day);
+            if (!IsFolderWeeklyReport(beginingOfTheWeek.Year)) {
+                CreateFolderWeeklyReport(beginingOfTheWeek.Year);
+            }
+            string filePath = GetFilePathWeeklyReport(beginingOfTheWeek.Year, beginingOfTheWeek.Month, beginingOfTheWeek.Day);
+            // The week's dates may cross a month or year boundary, so each date provides its own
+            // year and month for the daily path.
+            Queue<Date> dateList = calendar.GetWeeklyDates(year, month, day);
+            FileStream fileStream = null;
+            StreamWriter sWriter = null;
+            try {
+                // FileMode.Create overwrites an earlier report for the same week.
+                fileStream = File.Open(filePath, FileMode.Create);
+                sWriter = new StreamWriter(fileStream);
+                string result;
+                // Header text is written only when the setting allows it, followed by one blank
+                // line.
+                if (Properties.Settings.Default.headerCheck) {
+                    result = Properties.Settings.Default.header;
+                    sWriter.WriteLine(result);
+                    sWriter.WriteLine();
+                }
+                string buff;
+                foreach (var date in dateList) {
+                    buff = GetFilePathDailyReport(date.Year, date.Month, date.Day);
+                    result = date.Year.ToString() + "/" + date.Month.ToString() + "/" + date.Day.ToString();
+                    sWriter.WriteLine(result);
+                    // A missing day gets Sentence1 with no blank line after it, because continue
+                    // skips the separator.
+                    if (!File.Exists(buff)) {
+                        result = Properties.Resources.Sentence1;
+                        sWriter.WriteLine(result);
+                        continue;
+                    }
+                    Notebook notebook = LoadReport(buff);
+                    if (0 < notebook.Count) {
+                        foreach (var todoList in notebook) {
+                            result = todoList.Plan;
+                            sWriter.WriteLine(result);
+                        }
+                    }
+                    else {
+                        result = Properties.Resources.Sentence1;
+                        sWriter.WriteLine(result);
+                    }
+                    sWriter.WriteLine();
+                }
+                // The footer follows the last day with no extra blank line ahead of it.
+                if (Properties.Settings.Default.footerCheck) {
+                    result = Properties.Settings.Default.footer;
+                    sWriter.WriteLine(result);
+                }
+            }
+            catch (DirectoryNotFoundException excep) {
+                System.Windows.Forms.MessageBox.Show(Properties.Resources.Error1 + "\n" + excep.Message, Properties.Resources.Caption2, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
+            finally {
+                if (sWriter != null) sWriter.Dispose();
+                if (fileStream != null) fileStream.Dispose();
+            }
+        }
+    }
+}
