@@ -7,11 +7,25 @@ namespace Assistant2 {
     /// <summary>
     /// 日報を作るクラス。
     /// </summary>
-    class DailyReport {
+    class DailyReport : Report {
         /// <summary>
         /// DailyReportの新しいインスタンスを初期化
         /// </summary>
         public DailyReport() { }
+
+        /// <summary>
+        /// 年月日を指定して、日報のフォルダがなければ作成し、日報のパスを取得する
+        /// </summary>
+        /// <param name="year">年</param>
+        /// <param name="month">月</param>
+        /// <param name="day">日</param>
+        /// <returns>日報のパス</returns>
+        public string GetFilePath(int year, int month, int day) {
+            if (!IsFolderDailyReport(year, month)) {
+                CreateFolderDailyReport(year, month);
+            }
+            return GetFilePathDailyReport(year, month, day);
+        }
 
         /// <summary>
         /// 日報の作成
@@ -106,7 +120,7 @@ namespace Assistant2 {
         /// </summary>
         /// <param name="filePath">報告ファイルのパス</param>
         /// <returns>指定したキュー</returns>
-        public Notebook LoadReport(string filePath) {
+        public new Notebook LoadReport(string filePath) {
             // Unlike Report.LoadReport there is no existence check, so a missing file raises
             // FileNotFoundException.
             Notebook result = new Notebook();

@@ -10,16 +10,14 @@ namespace Assistant2.Tests
     public class ReportTests : TemporaryFolder
     {
         /// <summary>
-        /// 日報を1件書く。日報のフォルダはここで作る
+        /// 日報を1件書く
         /// </summary>
         private static void WriteDaily(int year, int month, int day, string memo, params TodoList[] plans)
         {
-            string folder = string.Format("{0}/{1}/{2:00}", Resources.Folder1, year, month);
-            Directory.CreateDirectory(folder);
             var notebook = new Notebook { Memo = memo };
             foreach (var plan in plans) notebook.AddTodoList(plan);
-            string path = string.Format("{0}/{1}_{2}_{3:00}_{4:00}.{5}", folder, Resources.File1, year, month, day, Resources.Extension1);
-            new DailyReport().CreateReport(path, new Queue<Notebook>(new[] { notebook }));
+            var dailyReport = new DailyReport();
+            dailyReport.CreateReport(dailyReport.GetFilePath(year, month, day), new Queue<Notebook>(new[] { notebook }));
         }
 
         [Fact]
