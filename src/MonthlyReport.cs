@@ -42,11 +42,12 @@ namespace Assistant2 {
                         // names.
                         result = year.ToString() + "/" + month.ToString() + "/" + i.ToString();
                         sWriter.WriteLine(result);
-                        // A day with no file gets the Sentence1 line and no blank separator line,
-                        // because continue skips WriteLine below.
+                        // A day with no file gets the Sentence1 line and its blank separator line,
+                        // the same as a file with no entries.
                         if (!File.Exists(buff)) {
                             result = Properties.Resources.Sentence1;
                             sWriter.WriteLine(result);
+                            sWriter.WriteLine();
                             continue;
                         }
                         Notebook notebook = LoadReport(buff);

@@ -50,11 +50,12 @@ namespace Assistant2{
                     buff = GetFilePathDailyReport(date.Year, date.Month, date.Day);
                     result = date.Year.ToString() + "/" + date.Month.ToString() + "/" + date.Day.ToString();
                     sWriter.WriteLine(result);
-                    // A missing day gets Sentence1 with no blank line after it, because continue
-                    // skips the separator.
+                    // A missing day gets Sentence1 and the blank separator line, the same as an
+                    // empty notebook.
                     if (!File.Exists(buff)) {
                         result = Properties.Resources.Sentence1;
                         sWriter.WriteLine(result);
+                        sWriter.WriteLine();
                         continue;
                     }
                     Notebook notebook = LoadReport(buff);

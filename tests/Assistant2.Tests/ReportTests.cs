@@ -57,13 +57,13 @@ namespace Assistant2.Tests
 
             string[] expected = {
                 "ヘッダ", "",
-                "2024/2/25", "予定なし",
+                "2024/2/25", "予定なし", "",
                 "2024/2/26", "会議", "出張", "",
-                "2024/2/27", "予定なし",
-                "2024/2/28", "予定なし",
-                "2024/2/29", "予定なし",
+                "2024/2/27", "予定なし", "",
+                "2024/2/28", "予定なし", "",
+                "2024/2/29", "予定なし", "",
                 "2024/3/1", "予定なし", "",
-                "2024/3/2", "予定なし",
+                "2024/3/2", "予定なし", "",
                 "フッタ",
             };
             Assert.Equal(expected, File.ReadAllLines("Report/Weekly/2024/Weekly_2024_02_25.txt"));
@@ -77,8 +77,8 @@ namespace Assistant2.Tests
             new MonthlyReport().CreateMonthlyReport(2023, 2);
 
             string[] lines = File.ReadAllLines("Report/Monthly/2023/Monthly_2023_02.txt");
-            Assert.Equal(new[] { "2023/2/1", "予定なし", "2023/2/2", "予定なし", "2023/2/3", "会議", "", "2023/2/4" }, lines.Take(8));
-            Assert.Equal(new[] { "2023/2/28", "予定なし" }, lines.Skip(lines.Length - 2));
+            Assert.Equal(new[] { "2023/2/1", "予定なし", "", "2023/2/2", "予定なし", "", "2023/2/3", "会議", "", "2023/2/4" }, lines.Take(10));
+            Assert.Equal(new[] { "2023/2/28", "予定なし", "" }, lines.Skip(lines.Length - 3));
         }
 
         [Fact]
