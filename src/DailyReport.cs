@@ -39,42 +39,34 @@ namespace Assistant2 {
             try {
                 // FileMode.Create truncates an existing file, so a failure part way through leaves
                 // it incomplete.
-                fileStream = System.IO.File.Open(filePath, System.IO.FileMode.Create);
+                fileStream = File.Open(filePath, FileMode.Create);
                 sWriter = new StreamWriter(fileStream);
                 xtWriter = new XmlTextWriter(sWriter);
                 
 //ファイル出力
-                string buff = Properties.Resources.Tag1;
                 xtWriter.WriteStartDocument();
                 // Line breaks and tabs are written by hand because the writer's own indentation is
                 // not turned on.
                 xtWriter.WriteWhitespace("\r\n");
-                xtWriter.WriteStartElement(buff);
+                xtWriter.WriteStartElement(Properties.Resources.Tag1);
                 xtWriter.WriteWhitespace("\r\n");
 
-                bool check;
-                string name,memo;
                 // Each Notebook writes all its Tag2 entries first, then one Tag5 memo block, all
                 // under a single Tag1 root.
                 foreach (var notebook in queue) {
                     foreach (var todoList in notebook) {
-                        buff = Properties.Resources.Tag2;
                         xtWriter.WriteWhitespace("\t");
-                        xtWriter.WriteStartElement(buff);
+                        xtWriter.WriteStartElement(Properties.Resources.Tag2);
                         xtWriter.WriteWhitespace("\r\n");
 
-                        buff = Properties.Resources.Tag3;
-                        check = todoList.Check;
                         xtWriter.WriteWhitespace("\t\t");
                         // bool.ToString gives "True" or "False", which Boolean.Parse in LoadReport
                         // reads back.
-                        xtWriter.WriteElementString(buff, check.ToString());
+                        xtWriter.WriteElementString(Properties.Resources.Tag3, todoList.Check.ToString());
                         xtWriter.WriteWhitespace("\r\n");
 
-                        buff = Properties.Resources.Tag4;
-                        name = todoList.Plan;
                         xtWriter.WriteWhitespace("\t\t");
-                        xtWriter.WriteElementString(buff, name);
+                        xtWriter.WriteElementString(Properties.Resources.Tag4, todoList.Plan);
                         xtWriter.WriteWhitespace("\r\n");
 
                         xtWriter.WriteWhitespace("\t");
@@ -82,17 +74,14 @@ namespace Assistant2 {
                         xtWriter.WriteWhitespace("\r\n");
                     }
                     
-                    buff = Properties.Resources.Tag5;
                     xtWriter.WriteWhitespace("\t");
-                    xtWriter.WriteStartElement(buff);
+                    xtWriter.WriteStartElement(Properties.Resources.Tag5);
                     xtWriter.WriteWhitespace("\r\n");
 
-                    buff = Properties.Resources.Tag6;
-                    memo = notebook.Memo;
                     xtWriter.WriteWhitespace("\t\t");
                     // A null memo still writes an empty Tag6 element, so the reader always finds
                     // the Tag6 child.
-                    xtWriter.WriteElementString(buff, memo);
+                    xtWriter.WriteElementString(Properties.Resources.Tag6, notebook.Memo);
                     xtWriter.WriteWhitespace("\r\n");
 
                     xtWriter.WriteWhitespace("\t");
@@ -135,13 +124,13 @@ namespace Assistant2 {
                 // fetches are turned off.
                 xtReader.DtdProcessing = DtdProcessing.Prohibit;
                 xtReader.XmlResolver = null;
-                string buff,buff2;
-                bool flag = false;
-                bool flag2 = false;
+                string checkText, plan;
+                bool rootFound = false;
+                bool inEntry = false;
                 while (!(xtReader.EOF)) {
-                    if (!flag) {
+                    if (!rootFound) {
                         if (xtReader.IsStartElement(Properties.Resources.Tag1)) {
-                            flag = true;
+                            rootFound = true;
                         }
                         else {
                             xtReader.Read();
@@ -153,39 +142,37 @@ namespace Assistant2 {
                         if (xtReader.IsStartElement(Properties.Resources.Tag5)) {
                             xtReader.Read();
                             if (xtReader.IsStartElement(Properties.Resources.Tag6)) {
-                                string memo = xtReader.ReadElementString(Properties.Resources.Tag6);
-                                result.Memo = memo;
+                                result.Memo = xtReader.ReadElementString(Properties.Resources.Tag6);
                             }
                             else {
                                 xtReader.Read();
                             }
                         }
-                        if (!flag2) {
+                        if (!inEntry) {
                             if (xtReader.IsStartElement(Properties.Resources.Tag2)) {
-                                flag2 = true;
+                                inEntry = true;
                             }
                             else {
                                 xtReader.Read();
                             }
                         } 
                     }
-                    if (flag) {
-                        if (flag2) { 
+                    if (rootFound) {
+                        if (inEntry) { 
                             // The reader expects Tag3 and then Tag4 inside each Tag2 entry, in the
                             // order CreateReport writes them.
                             if (xtReader.IsStartElement(Properties.Resources.Tag3)) {
-                                buff = xtReader.ReadElementString(Properties.Resources.Tag3);   
+                                checkText = xtReader.ReadElementString(Properties.Resources.Tag3);   
                                 if (xtReader.IsStartElement(Properties.Resources.Tag4)) {
-                                    buff2 = xtReader.ReadElementString(Properties.Resources.Tag4);
+                                    plan = xtReader.ReadElementString(Properties.Resources.Tag4);
                                     // Text other than "True" or "False" makes Boolean.Parse throw,
                                     // and nothing here catches it.
-                                    bool check = Boolean.Parse(buff);
-                                    if (buff2 != null) {
-                                        TodoList toDoList = new TodoList(check,buff2);
-                                        result.AddTodoList(toDoList);
+                                    bool check = Boolean.Parse(checkText);
+                                    if (plan != null) {
+                                        result.AddTodoList(new TodoList(check, plan));
                                         
                                     }
-                                    flag2 = false;
+                                    inEntry = false;
                                 }
                                 else {
                                     xtReader.Read();

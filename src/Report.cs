@@ -283,15 +283,15 @@ namespace Assistant2{
                 // entities.
                 xtReader.DtdProcessing = DtdProcessing.Prohibit;
                 xtReader.XmlResolver = null;
-                string buff, buff2;
-                bool flag = false;
-                bool flag2 = false;
+                string checkText, plan;
+                bool rootFound = false;
+                bool inEntry = false;
                 while (!(xtReader.EOF)) {
-                    // Everything before the first Tag1 element is skipped; flag stays true for the
-                    // rest of the file.
-                    if (!flag) {
+                    // Everything before the first Tag1 element is skipped; rootFound stays true for
+                    // the rest of the file.
+                    if (!rootFound) {
                         if (xtReader.IsStartElement(Properties.Resources.Tag1)) {
-                            flag = true;
+                            rootFound = true;
                         }
                         else {
                             xtReader.Read();
@@ -303,42 +303,40 @@ namespace Assistant2{
                         if (xtReader.IsStartElement(Properties.Resources.Tag5)) {
                             xtReader.Read();
                             if (xtReader.IsStartElement(Properties.Resources.Tag6)) {
-                                string memo = xtReader.ReadElementString(Properties.Resources.Tag6);
-                                result.Memo = memo;
+                                result.Memo = xtReader.ReadElementString(Properties.Resources.Tag6);
                             }
                             else {
                                 xtReader.Read();
                             }
                         }
-                        // flag2 marks that we are inside a Tag2 element and waiting for its
+                        // inEntry marks that we are inside a Tag2 element and waiting for its
                         // Tag3/Tag4 pair.
-                        if (!flag2) {
+                        if (!inEntry) {
                             if (xtReader.IsStartElement(Properties.Resources.Tag2)) {
-                                flag2 = true;
+                                inEntry = true;
                             }
                             else {
                                 xtReader.Read();
                             }
                         }
                     }
-                    if (flag) {
-                        if (flag2) {
+                    if (rootFound) {
+                        if (inEntry) {
                             // Tag3 must come right before Tag4, the same order
                             // DailyReport.CreateReport writes them in.
                             if (xtReader.IsStartElement(Properties.Resources.Tag3)) {
-                                buff = xtReader.ReadElementString(Properties.Resources.Tag3);
+                                checkText = xtReader.ReadElementString(Properties.Resources.Tag3);
                                 if (xtReader.IsStartElement(Properties.Resources.Tag4)) {
-                                    buff2 = xtReader.ReadElementString(Properties.Resources.Tag4);
+                                    plan = xtReader.ReadElementString(Properties.Resources.Tag4);
                                     // Boolean.Parse throws FormatException for text other than
                                     // "True" or "False" in any case; this is not caught here.
-                                    bool check = Boolean.Parse(buff);
-                                    if (buff2 != null) {
-                                        TodoList toDoList = new TodoList(check, buff2);
-                                        result.AddTodoList(toDoList);
+                                    bool check = Boolean.Parse(checkText);
+                                    if (plan != null) {
+                                        result.AddTodoList(new TodoList(check, plan));
                                     }
-                                    // Resetting flag2 lets the next Tag2 element start a new
+                                    // Resetting inEntry lets the next Tag2 element start a new
                                     // entry.
-                                    flag2 = false;
+                                    inEntry = false;
                                 }
                                 else {
                                     xtReader.Read();
