@@ -34,34 +34,29 @@ namespace Assistant2 {
                 fileStream = File.Open(filePath, FileMode.Create);
                 sWriter = new StreamWriter(fileStream);
                 {
-                    string result, buff;
                     // Covers each day of the month from the Calendar's first day to its last day.
                     for (int i = beginingOfTheMonth.Day; i <= endOfTheMonth.Day; i++) {
-                        buff = GetFilePathDailyReport(year, month, i);
+                        string dailyReportPath = GetFilePathDailyReport(year, month, i);
                         // Dates are written without zero padding, e.g. 2024/3/7, unlike the file
                         // names.
-                        result = year.ToString() + "/" + month.ToString() + "/" + i.ToString();
-                        sWriter.WriteLine(result);
+                        sWriter.WriteLine(year.ToString() + "/" + month.ToString() + "/" + i.ToString());
                         // A day with no file gets the Sentence1 line and its blank separator line,
                         // the same as a file with no entries.
-                        if (!File.Exists(buff)) {
-                            result = Properties.Resources.Sentence1;
-                            sWriter.WriteLine(result);
+                        if (!File.Exists(dailyReportPath)) {
+                            sWriter.WriteLine(Properties.Resources.Sentence1);
                             sWriter.WriteLine();
                             continue;
                         }
-                        Notebook notebook = LoadReport(buff);
+                        Notebook notebook = LoadReport(dailyReportPath);
                         // A file with no entries is reported the same way as a missing one; entry
                         // plans are listed without their check state.
                         if (0 < notebook.Count) {
                             foreach (var todoList in notebook) {
-                                result = todoList.Plan;
-                                sWriter.WriteLine(result);
+                                sWriter.WriteLine(todoList.Plan);
                             }
                         }
                         else {
-                            result = Properties.Resources.Sentence1;
-                            sWriter.WriteLine(result);
+                            sWriter.WriteLine(Properties.Resources.Sentence1);
                         }
                         sWriter.WriteLine();
                     }

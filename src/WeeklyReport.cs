@@ -37,44 +37,36 @@ namespace Assistant2{
                 // FileMode.Create overwrites an earlier report for the same week.
                 fileStream = File.Open(filePath, FileMode.Create);
                 sWriter = new StreamWriter(fileStream);
-                string result;
                 // Header text is written only when the setting allows it, followed by one blank
                 // line.
                 if (Properties.Settings.Default.headerCheck) {
-                    result = Properties.Settings.Default.header;
-                    sWriter.WriteLine(result);
+                    sWriter.WriteLine(Properties.Settings.Default.header);
                     sWriter.WriteLine();
                 }
-                string buff;
                 foreach (var date in dateList) {
-                    buff = GetFilePathDailyReport(date.Year, date.Month, date.Day);
-                    result = date.Year.ToString() + "/" + date.Month.ToString() + "/" + date.Day.ToString();
-                    sWriter.WriteLine(result);
+                    string dailyReportPath = GetFilePathDailyReport(date.Year, date.Month, date.Day);
+                    sWriter.WriteLine(date.Year.ToString() + "/" + date.Month.ToString() + "/" + date.Day.ToString());
                     // A missing day gets Sentence1 and the blank separator line, the same as an
                     // empty notebook.
-                    if (!File.Exists(buff)) {
-                        result = Properties.Resources.Sentence1;
-                        sWriter.WriteLine(result);
+                    if (!File.Exists(dailyReportPath)) {
+                        sWriter.WriteLine(Properties.Resources.Sentence1);
                         sWriter.WriteLine();
                         continue;
                     }
-                    Notebook notebook = LoadReport(buff);
+                    Notebook notebook = LoadReport(dailyReportPath);
                     if (0 < notebook.Count) {
                         foreach (var todoList in notebook) {
-                            result = todoList.Plan;
-                            sWriter.WriteLine(result);
+                            sWriter.WriteLine(todoList.Plan);
                         }
                     }
                     else {
-                        result = Properties.Resources.Sentence1;
-                        sWriter.WriteLine(result);
+                        sWriter.WriteLine(Properties.Resources.Sentence1);
                     }
                     sWriter.WriteLine();
                 }
                 // The footer follows the last day with no extra blank line ahead of it.
                 if (Properties.Settings.Default.footerCheck) {
-                    result = Properties.Settings.Default.footer;
-                    sWriter.WriteLine(result);
+                    sWriter.WriteLine(Properties.Settings.Default.footer);
                 }
             }
             catch (DirectoryNotFoundException excep) {
