@@ -124,12 +124,12 @@ namespace Assistant2
             bool result = false;
 
             // ４で割り切れるか
-            int yu = year % 4;
-            if (0 == yu)
+            int remainder = year % 4;
+            if (0 == remainder)
             {
                 // 100で割り切れるか？
-                yu = year % 100;
-                if (0 == yu)
+                remainder = year % 100;
+                if (0 == remainder)
                 {
                     if (0 == year % 400)
                     {
@@ -203,8 +203,7 @@ namespace Assistant2
                             startMonth = FEBRUARY;
                             // A step back from March never leaves the year, so the input year
                             // decides how long February is.
-                            int y = year;
-                            if (IsLeapYear(y))
+                            if (IsLeapYear(year))
                             {
                                 startDay = FEBRUARY_LEAP_YEAR_LAST_DAY;
                             }
@@ -320,15 +319,14 @@ namespace Assistant2
                 }
 
                 // 日付オブジェクト作成
-                Date date = new Date(year, month, day);
-                dates.Enqueue(date);
+                dates.Enqueue(new Date(year, month, day));
 
                 // A month outside 1 to 12 keeps the previous month length, which is 0 on the first
                 // step, so the next date is the 1st of the following month.
                 day++;
                 if (numDaysOfTheMonth < day)
                 {
-                    day = 1;
+                    day = DAYS_MIN;
                     month++;
                     if (DECEMBER < month)
                     {
@@ -356,9 +354,7 @@ namespace Assistant2
             GetStartTheWeek(year, month, day, out startYear, out startMonth, out startDay);
 
             // 日付のリストを作る
-            Queue<Date> dates = CreateWeekDate(startYear, startMonth, startDay);
-
-            return dates;
+            return CreateWeekDate(startYear, startMonth, startDay);
         }
 
         /// <summary>
@@ -369,14 +365,12 @@ namespace Assistant2
             int startYear, startMonth, startDay;
             GetStartTheWeek(year, month, day, out startYear, out startMonth, out startDay);
 
-            Date date = new Date(startYear,startMonth,startDay);
-            return date;
+            return new Date(startYear, startMonth, startDay);
         }
 
         public Date GetBeginingOfTheMonth(int year, int month)
         {
-            Date date = new Date(year, month, 1);
-            return date;
+            return new Date(year, month, DAYS_MIN);
         }
 
         /// <summary>
