@@ -111,15 +111,11 @@ namespace Assistant2
         /// </summary>
         private void FormOption_Shown(object sender, EventArgs e)
         {
-            bool headerCheck = Settings.Default.headerCheck;
-            checkBoxHeader.Checked = headerCheck;
-            bool footerCheck = Settings.Default.footerCheck;
-            checkBoxFooter.Checked = footerCheck;
+            checkBoxHeader.Checked = Settings.Default.headerCheck;
+            checkBoxFooter.Checked = Settings.Default.footerCheck;
 
-            string header = Settings.Default.header;
-            richTextBoxHeader.AppendText(header);
-            string footer = Settings.Default.footer;
-            richTextBoxFooter.AppendText(footer);
+            richTextBoxHeader.AppendText(Settings.Default.header);
+            richTextBoxFooter.AppendText(Settings.Default.footer);
         }
 
         /// <summary>
@@ -128,15 +124,11 @@ namespace Assistant2
         /// </summary>
         private void FormOption_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool headerCheck = checkBoxHeader.Checked;
-            Settings.Default.headerCheck = headerCheck;
-            bool footerCheck = checkBoxFooter.Checked;
-            Settings.Default.footerCheck = footerCheck;
+            Settings.Default.headerCheck = checkBoxHeader.Checked;
+            Settings.Default.footerCheck = checkBoxFooter.Checked;
 
-            string header = richTextBoxHeader.Text;
-            Settings.Default.header = header;
-            string footer = richTextBoxFooter.Text;
-            Settings.Default.footer = footer;
+            Settings.Default.header = richTextBoxHeader.Text;
+            Settings.Default.footer = richTextBoxFooter.Text;
 
             // Without Save the changes would last only for this run.
             Settings.Default.Save();
