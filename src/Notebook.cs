@@ -16,9 +16,9 @@ namespace Assistant2
             list = new List<TodoList>(LIST_CAPACITY);
         }
 
-        public void AddTodoList(TodoList list)
+        public void AddTodoList(TodoList todoList)
         {
-            this.list.Add(list);
+            list.Add(todoList);
         }
 
         /// <summary>
@@ -30,8 +30,7 @@ namespace Assistant2
             // added during the loop is also visited.
             for (int i = 0; i < list.Count; i++)
             {
-                TodoList todo = list[i];
-                yield return todo;
+                yield return list[i];
             }
         }
 

@@ -15,11 +15,11 @@ namespace Assistant2{
         /// </summary>
         [STAThread]
         static void Main() {
-            System.OperatingSystem osInfo = System.Environment.OSVersion;
+            OperatingSystem osInfo = Environment.OSVersion;
 
             // On NT version 5 and later the "Global\" prefix makes the mutex visible across all
             // sessions, so only one copy runs per machine and not just per logon session.
-            if (System.PlatformID.Win32NT == osInfo.Platform &&
+            if (PlatformID.Win32NT == osInfo.Platform &&
                 5 <= osInfo.Version.Major) {
                 applicationName = "Global\\" + applicationName;
             }
