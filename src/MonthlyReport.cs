@@ -40,14 +40,8 @@ namespace Assistant2 {
                         // Dates are written without zero padding, e.g. 2024/3/7, unlike the file
                         // names.
                         sWriter.WriteLine(year.ToString() + "/" + month.ToString() + "/" + i.ToString());
-                        // A day with no file gets the Sentence1 line and its blank separator line,
-                        // the same as a file with no entries.
-                        if (!File.Exists(dailyReportPath)) {
-                            sWriter.WriteLine(Properties.Resources.Sentence1);
-                            sWriter.WriteLine();
-                            continue;
-                        }
-                        Notebook notebook = LoadReport(dailyReportPath);
+                        // A day with no file gives null and is reported as an empty notebook.
+                        Notebook notebook = LoadReport(dailyReportPath) ?? new Notebook();
                         // A file with no entries is reported the same way as a missing one; entry
                         // plans are listed without their check state.
                         if (0 < notebook.Count) {

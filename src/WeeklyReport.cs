@@ -46,14 +46,8 @@ namespace Assistant2{
                 foreach (var date in dateList) {
                     string dailyReportPath = GetFilePathDailyReport(date.Year, date.Month, date.Day);
                     sWriter.WriteLine(date.Year.ToString() + "/" + date.Month.ToString() + "/" + date.Day.ToString());
-                    // A missing day gets Sentence1 and the blank separator line, the same as an
-                    // empty notebook.
-                    if (!File.Exists(dailyReportPath)) {
-                        sWriter.WriteLine(Properties.Resources.Sentence1);
-                        sWriter.WriteLine();
-                        continue;
-                    }
-                    Notebook notebook = LoadReport(dailyReportPath);
+                    // A day with no file gives null and is reported as an empty notebook.
+                    Notebook notebook = LoadReport(dailyReportPath) ?? new Notebook();
                     if (0 < notebook.Count) {
                         foreach (var todoList in notebook) {
                             sWriter.WriteLine(todoList.Plan);
